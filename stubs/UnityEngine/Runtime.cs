@@ -158,12 +158,6 @@ namespace UnityEngine
 			Set(key, value);
 		}
 
-		public static void DeleteAll()
-		{
-			Store.Clear();
-			Save();
-		}
-
 		static void Set(string key, object value)
 		{
 			Store[key] = value;
