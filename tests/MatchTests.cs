@@ -194,14 +194,17 @@ public class MatchTests : Game
 		Assert.Equal(0, Pref("Mode"));
 	}
 
-	[Fact]
-	public void CountUpLevel_CompletesAfter21s()
+	[Theory]
+	[InlineData(0, 20)]
+	[InlineData(3, 40)]
+	[InlineData(5, 55)]
+	public void CountUpLevels_CompleteAfterTheirTime(int lev, int seconds)
 	{
-		PlayLevel(0);
-		Engine.Run(20.5f);
+		PlayLevel(lev);
+		Engine.Run(seconds + 0.5f);
 		Assert.False(On("LevelComplete"));
-		Engine.Run(2);
-		AssertCompleted(1);
+		Engine.Run(2.5f);
+		AssertCompleted(lev + 1);
 		Assert.Equal("25", Text("LevelCompleteCoins").text);
 	}
 
@@ -233,6 +236,10 @@ public class MatchTests : Game
 	[Theory]
 	[InlineData(1, 9, 0)]
 	[InlineData(1, 10, 5)]
+	[InlineData(1, 69, 30)]
+	[InlineData(1, 70, 55)]
+	[InlineData(2, 9, 0)]
+	[InlineData(2, 10, 5)]
 	[InlineData(2, 69, 30)]
 	[InlineData(2, 70, 55)]
 	public void Rewards_PayBySizeBand(int mode, int size, int coins)

@@ -65,21 +65,30 @@ public class SkinTests : Game
 		Assert.True(On("Next") && On("Select"));
 	}
 
-	[Fact]
-	public void Purchase_OneCoinShortGoesToTheStore_ExactlyThePriceUnlocks()
+	[Theory]
+	[InlineData(1, 200)]
+	[InlineData(2, 500)]
+	[InlineData(3, 750)]
+	[InlineData(4, 1000)]
+	[InlineData(5, 1250)]
+	[InlineData(6, 1500)]
+	[InlineData(7, 2000)]
+	[InlineData(8, 2500)]
+	public void Purchase_OneCoinShortGoesToTheStore_ExactlyThePriceUnlocks(int skin, int price)
 	{
-		OpenSkins(1);
-		PlayerPrefs.SetInt("Coins", 199);
-		Skins.Snake_200();
+		OpenSkins(skin);
+		System.Action buy = () => typeof(ChangeMatScript).GetMethod("Snake_" + price).Invoke(Skins, null);
+		PlayerPrefs.SetInt("Coins", price - 1);
+		buy();
 		Assert.Contains("Store: purchase of skins not paid", Out);
-		Assert.Equal(0, Pref("Snak1"));
-		Assert.Equal(199, Pref("Coins"));
-		Assert.True(On("Price200"));
-		PlayerPrefs.SetInt("Coins", 200);
-		Skins.Snake_200();
-		Assert.Equal(1, Pref("Snak1"));
+		Assert.Equal(0, Pref("Snak" + skin));
+		Assert.Equal(price - 1, Pref("Coins"));
+		Assert.True(On("Price" + price));
+		PlayerPrefs.SetInt("Coins", price);
+		buy();
+		Assert.Equal(1, Pref("Snak" + skin));
 		Assert.Equal(0, Pref("Coins"));
-		Assert.False(On("Price200") || On("WatchVideoBar"));
+		Assert.False(On("Price" + price) || On("WatchVideoBar"));
 		Assert.True(On("Select"));
 	}
 
