@@ -6,7 +6,7 @@ public class UISprite : Behaviour
 {
 	public string spriteName;
 	public float fillAmount = 1;
-	public Color color = Color.white;
+	public Color color;
 }
 
 public class UILabel : Behaviour

@@ -51,8 +51,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public static Color white { get { return new Color(1, 1, 1, 1); } }
-
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 	}
 

@@ -50,7 +50,8 @@ namespace UnityEngine
 		{
 			Unload();
 			now = frame = 0;
-			Time.time = Time.deltaTime = 0;
+			nextScene = null;
+			Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Application.reachability = null;
 			PlayerPrefs.Forget();
@@ -112,7 +113,6 @@ namespace UnityEngine
 				frame++;
 				Time.deltaTime = FrameLength * Time.timeScale;
 				now += Time.deltaTime;
-				Time.time = (float)now;
 				List<Behaviour> fresh;
 				while ((fresh = Live().Where(b => !b.started).ToList()).Count > 0)
 					foreach (Behaviour b in fresh)

@@ -51,7 +51,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime, timeScale = 1;
+		public static float deltaTime, timeScale = 1;
 	}
 
 	public static class Random
