@@ -48,7 +48,7 @@ public class PopManager : MonoBehaviour
 	/// </summary>
 	public void watchedvideo()
 	{
-		string key = "WatchVideo" + (ChangeMatScript.currentsnake + 1);
+		string key = "WatchVideo" + ChangeMatScript.currentsnake;
 		PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key) - 1);
 
 		if (PlayerPrefs.GetInt(key) == 0)

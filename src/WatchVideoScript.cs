@@ -24,19 +24,19 @@ public class WatchVideoScript: MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// The key suffix is currentsnake+1, so currentsnake 0 reads WatchVideo1. Counts map 3 or
+		// The key suffix is currentsnake, the skin shown, so skin 1 reads WatchVideo1. Counts map 3 or
 		// more to fill 0, 2 to 0.33, 1 to 0.66 and 0 to 1. A negative count leaves the fill
 		// unchanged.
-		if (PlayerPrefs.GetInt ("WatchVideo"+(ChangeMatScript.currentsnake+1))>2 ){
+		if (PlayerPrefs.GetInt ("WatchVideo"+ChangeMatScript.currentsnake)>2 ){
 			watchvideo.fillAmount=0;
 		}
-		else if (PlayerPrefs.GetInt ("WatchVideo"+(ChangeMatScript.currentsnake+1))==2 ){
+		else if (PlayerPrefs.GetInt ("WatchVideo"+ChangeMatScript.currentsnake)==2 ){
 			watchvideo.fillAmount=0.33f;
 		}
-		else if (PlayerPrefs.GetInt ("WatchVideo"+(ChangeMatScript.currentsnake+1))==1 ){
+		else if (PlayerPrefs.GetInt ("WatchVideo"+ChangeMatScript.currentsnake)==1 ){
 			watchvideo.fillAmount=0.66f;
 		}
-		else if (PlayerPrefs.GetInt ("WatchVideo"+(ChangeMatScript.currentsnake+1))==0 ){
+		else if (PlayerPrefs.GetInt ("WatchVideo"+ChangeMatScript.currentsnake)==0 ){
 			watchvideo.fillAmount=1f;
 		}
 	}

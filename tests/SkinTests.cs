@@ -95,9 +95,7 @@ public class SkinTests : Game
 	[Fact]
 	public void WatchVideoBar_SeedsTheCountsAndFillsByCount()
 	{
-		Menu();
-		PopManager.pm.watchvideobarenable();
-		Engine.Frame();
+		OpenSkins(1);
 		for (int k = 1; k <= 8; k++)
 			Assert.Equal(3, Pref("WatchVideo" + k));
 		UISprite fill = Get<UISprite>("VideoFill");
@@ -117,21 +115,19 @@ public class SkinTests : Game
 	[Fact]
 	public void VideoUnlock_ReachingZeroUnlocksTheShownSkin()
 	{
-		OpenSkins(1);
-		PlayerPrefs.SetInt("WatchVideo2", 1);
+		OpenSkins(8);
+		PlayerPrefs.SetInt("WatchVideo8", 1);
 		Get<unityadsdisplay3>("WatchVideoBar").freecoins();
-		Assert.Equal(0, Pref("WatchVideo2"));
-		Assert.Equal(1, Pref("Snak1"));
-		Assert.False(On("Price200") || On("WatchVideoBar"));
+		Assert.Equal(0, Pref("WatchVideo8"));
+		Assert.Equal(1, Pref("Snak8"));
+		Assert.False(On("Price2500") || On("WatchVideoBar"));
 		Assert.True(On("Select"));
 	}
 
 	[Fact]
 	public void VideoUnlock_FailedShowOpensCheckInternet()
 	{
-		Menu();
-		PopManager.pm.watchvideobarenable();
-		Engine.Frame();
+		OpenSkins(1);
 		Advertisement.nextResult = ShowResult.Failed;
 		Get<unityadsdisplay3>("WatchVideoBar").freecoins();
 		Assert.True(On("CheckInternetPopup"));
