@@ -50,7 +50,6 @@ namespace UnityEngine
 			get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T component = Attach(new T());
