@@ -542,8 +542,8 @@ public class Uiscripting : MonoBehaviour
         uiscript_ref.LevelMode.SetActive(true);
         uiscript_ref.bgtimer.SetActive(true);
 
-        // Every timed goal sets minutes to 1 whatever duration its label shows, from 20 seconds to
-        // three minutes.
+        // Count-up goals (20, 40 and 55 seconds) end on their own tick count; count-down goals set
+        // minutes to the duration their label shows.
         uiscript_ref.gameObject.GetComponent<TimerScript>().minutes = 1;
         uiscript_ref.gameObject.GetComponent<TimerScript>().enabled = true;
         }
@@ -632,7 +632,7 @@ public class Uiscripting : MonoBehaviour
         uiscript_ref.LevelMode.SetActive(true);
         uiscript_ref.bgtimer.SetActive(true);
 
-        uiscript_ref.gameObject.GetComponent<TimerScript>().minutes = 1;
+        uiscript_ref.gameObject.GetComponent<TimerScript>().minutes = 2;
         uiscript_ref.gameObject.GetComponent<TimerScript>().enabled = true;
         }
         else if (PlayerPrefs.GetInt("Lev") == 10)
@@ -668,7 +668,7 @@ public class Uiscripting : MonoBehaviour
         uiscript_ref.LevelMode.SetActive(true);
         uiscript_ref.bgtimer.SetActive(true);
 
-        uiscript_ref.gameObject.GetComponent<TimerScript>().minutes = 1;
+        uiscript_ref.gameObject.GetComponent<TimerScript>().minutes = 3;
         uiscript_ref.gameObject.GetComponent<TimerScript>().enabled = true;
 
         }

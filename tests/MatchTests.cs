@@ -208,15 +208,18 @@ public class MatchTests : Game
 		Assert.Equal("25", Text("LevelCompleteCoins").text);
 	}
 
-	[Fact]
-	public void CountDownLevel_CompletesAfterAMinuteAndAdvances()
+	[Theory]
+	[InlineData(8, 1)]
+	[InlineData(9, 2)]
+	[InlineData(13, 3)]
+	public void CountDownLevels_CompleteAfterTheMinutesTheyShowAndAdvance(int lev, int minutes)
 	{
-		PlayLevel(8);
-		Engine.Run(58);
+		PlayLevel(lev);
+		Engine.Run(minutes * 62 - 4);
 		Assert.False(On("LevelComplete"));
 		Assert.Equal("Timer:-  00:4", Text("Timer").text);
 		Engine.Run(5);
-		AssertCompleted(9);
+		AssertCompleted(lev + 1);
 	}
 
 	[Fact]
