@@ -567,8 +567,7 @@ public class ChangeMatScript : MonoBehaviour
 
 
 
-			// Back to the free skin: no ownership check, no video bar call, and Previous is
-			// hidden.
+			// Back to the free skin: no ownership check; the video bar and Previous are hidden.
 			SnakeSkin.mainTextureOffset = new Vector2 (5.335f, 5.335f);
 
 			i = 0;
@@ -581,6 +580,8 @@ public class ChangeMatScript : MonoBehaviour
 			}
 
 			selectBtn.SetActive (true);
+
+			PopManager.pm.watchvideobardisable ();
 		}
 
 		Snake_Purchase.GetComponent<Snake> ().SnakeHead.GetComponent<SnakeHead> ().enabled = true;
