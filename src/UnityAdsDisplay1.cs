@@ -11,6 +11,7 @@ public class unityadsdisplay1 : MonoBehaviour {
 
 
 	public void showads() {
+			StopAllCoroutines ();
 			StartCoroutine (ShowAdWhenReady ());
 		}
 

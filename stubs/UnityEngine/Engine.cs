@@ -169,6 +169,11 @@ namespace UnityEngine
 			Step(t);
 		}
 
+		internal static void StopRoutines(MonoBehaviour owner)
+		{
+			routines.RemoveAll(t => t.owner == owner);
+		}
+
 		static void Step(Timer t)
 		{
 			t.frame = frame;

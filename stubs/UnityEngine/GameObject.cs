@@ -180,6 +180,11 @@ namespace UnityEngine
 			Engine.StartRoutine(this, routine);
 		}
 
+		public void StopAllCoroutines()
+		{
+			Engine.StopRoutines(this);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);
