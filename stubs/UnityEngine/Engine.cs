@@ -169,7 +169,7 @@ namespace UnityEngine
 			Step(t);
 		}
 
-		internal static void StopRoutines(MonoBehaviour owner)
+		internal static void StopRoutines(Behaviour owner)
 		{
 			routines.RemoveAll(t => t.owner == owner);
 		}
@@ -213,7 +213,7 @@ namespace UnityEngine
 					Send(b, "OnDisable");
 				}
 				if (!g.activeInHierarchy)
-					routines.RemoveAll(t => t.owner == b);
+					StopRoutines(b);
 			}
 			foreach (Transform child in g.transform.children.ToArray())
 				Sync(child.gameObject);
