@@ -23,43 +23,43 @@ public class SizekillsCoinsScript : MonoBehaviour {
             // Below 10 pieces only the label is set and the saved total is left unchanged.
             if (PlayerSnake.GetComponent<Snake>().snakePieces.Count < 10)
             {
-                Coins.GetComponent<UILabel>().text = "0".ToString();
+                Coins.GetComponent<UILabel>().text = "0";
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 10 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 20)
             {
-                Coins.GetComponent<UILabel>().text = "5".ToString();
+                Coins.GetComponent<UILabel>().text = "5";
                 // GetInt returns 0 for a missing Coins key, so the first reward starts the total
                 // from zero.
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 5);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 20 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 30)
             {
-                Coins.GetComponent<UILabel>().text = "10".ToString();
+                Coins.GetComponent<UILabel>().text = "10";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 10);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 30 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 40)
             {
-                Coins.GetComponent<UILabel>().text = "15".ToString();
+                Coins.GetComponent<UILabel>().text = "15";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 15);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 40 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 50)
             {
-                Coins.GetComponent<UILabel>().text = "20".ToString();
+                Coins.GetComponent<UILabel>().text = "20";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 20);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 50 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 60)
             {
-                Coins.GetComponent<UILabel>().text = "25".ToString();
+                Coins.GetComponent<UILabel>().text = "25";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 25);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 60 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 70)
             {
-                Coins.GetComponent<UILabel>().text = "30".ToString();
+                Coins.GetComponent<UILabel>().text = "30";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 30);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 70)
             {
-                Coins.GetComponent<UILabel>().text = "55".ToString();
+                Coins.GetComponent<UILabel>().text = "55";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 55);
             }
         }
@@ -68,41 +68,41 @@ public class SizekillsCoinsScript : MonoBehaviour {
         {
             if (PlayerSnake.GetComponent<Snake>().snakePieces.Count < 10)
             {
-                Coins.GetComponent<UILabel>().text = "0".ToString();
+                Coins.GetComponent<UILabel>().text = "0";
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 10 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 20)
             {
-                Coins.GetComponent<UILabel>().text = "5".ToString();
+                Coins.GetComponent<UILabel>().text = "5";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 5);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 20 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 30)
             {
-                Coins.GetComponent<UILabel>().text = "10".ToString();
+                Coins.GetComponent<UILabel>().text = "10";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 10);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 30 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 40)
             {
-                Coins.GetComponent<UILabel>().text = "15".ToString();
+                Coins.GetComponent<UILabel>().text = "15";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 15);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 40 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 50)
             {
-                Coins.GetComponent<UILabel>().text = "20".ToString();
+                Coins.GetComponent<UILabel>().text = "20";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 20);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 50 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 60)
             {
-                Coins.GetComponent<UILabel>().text = "25".ToString();
+                Coins.GetComponent<UILabel>().text = "25";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 25);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 60 && PlayerSnake.GetComponent<Snake>().snakePieces.Count < 70)
             {
-                Coins.GetComponent<UILabel>().text = "30".ToString();
+                Coins.GetComponent<UILabel>().text = "30";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 30);
             }
             else if (PlayerSnake.GetComponent<Snake>().snakePieces.Count >= 70)
             {
-                Coins.GetComponent<UILabel>().text = "55".ToString();
+                Coins.GetComponent<UILabel>().text = "55";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 55);
             }
         }
@@ -114,11 +114,11 @@ public class SizekillsCoinsScript : MonoBehaviour {
         {
             if (ItsLevelFail)
             {
-                Coins.GetComponent<UILabel>().text = "0".ToString();
+                Coins.GetComponent<UILabel>().text = "0";
             }
             else if(!ItsLevelFail)
             {
-                Coins.GetComponent<UILabel>().text = "25".ToString();
+                Coins.GetComponent<UILabel>().text = "25";
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 25);
             }
         }

@@ -103,7 +103,7 @@ public class Uiscripting : MonoBehaviour
 		
 		// An unset "Name" key reads back as an empty string, so the label is cleared on a first
 		// run.
-		PlayerSnake.GetComponent<Snake>().InputFiels_playername.GetComponent<UILabel>().text=PlayerPrefs.GetString("Name").ToString();
+		PlayerSnake.GetComponent<Snake>().InputFiels_playername.GetComponent<UILabel>().text=PlayerPrefs.GetString("Name");
 	}
 	
 	public void Multiplayer()
