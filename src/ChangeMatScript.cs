@@ -65,7 +65,7 @@ public class ChangeMatScript : MonoBehaviour
 			Snake_Purchase.GetComponent<Snake> ().snakePieces [i].GetComponent<Piece> ().enabled = false;
 		}
 
-		GameObject temp = (GameObject)Instantiate (ParticleInst);
+		GameObject temp = Instantiate (ParticleInst);
 		temp.transform.parent = Snake_Purchase.transform;
 		// The particle sits 8 units lower on z than the first child, in front of the snake while
 		// the texture changes.
@@ -101,7 +101,7 @@ public class ChangeMatScript : MonoBehaviour
 			Snake_Purchase.GetComponent<Snake> ().snakePieces [i].GetComponent<Piece> ().enabled = false;
 		}
 
-		GameObject temp = (GameObject)Instantiate (ParticleInst);
+		GameObject temp = Instantiate (ParticleInst);
 		temp.transform.parent = Snake_Purchase.transform;
 		temp.transform.position = new Vector3(Snake_Purchase.transform.GetChild(0).transform.position.x,Snake_Purchase.transform.GetChild(0).transform.position.y,Snake_Purchase.transform.GetChild(0).transform.position.z - 8);
 

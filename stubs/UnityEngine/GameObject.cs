@@ -16,11 +16,11 @@ namespace UnityEngine
 		/// Copies a GameObject with copies of its components and children; the copy stands at the
 		/// root of the scene and wakes at once if it is active.
 		/// </summary>
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject copy = ((GameObject)original).Copy(null);
+			GameObject copy = (original as GameObject).Copy(null);
 			Engine.Sync(copy);
-			return copy;
+			return copy as T;
 		}
 	}
 
