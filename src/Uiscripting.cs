@@ -89,11 +89,11 @@ public class Uiscripting : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
 		Gameplaycam.SetActive(false);
 		
@@ -242,11 +242,11 @@ public class Uiscripting : MonoBehaviour
 	
 	public void BackFromSnakeselection()
 	{
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
 		Mainmenu_ui.SetActive(true);
 		
@@ -262,11 +262,11 @@ public class Uiscripting : MonoBehaviour
 	/// </summary>
 	public void Stop_Playgame()
 	{
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
 		Loading_Screen.SetActive(false);
 		
@@ -296,8 +296,8 @@ public class Uiscripting : MonoBehaviour
 	/// </summary>
 	public void  Temp_Loading()
 	{
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
 		Mainmenu_ui.SetActive(false);
 		snake_selectionui.SetActive(false);
@@ -359,11 +359,11 @@ public class Uiscripting : MonoBehaviour
 	/// </summary>
 	public void FakeInterLoad()
 	{
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
-		for(int array=0;array<snakeselectionStuff.Length;array++)
-		snakeselectionStuff[array].SetActive(false);
+		for(int i=0;i<snakeselectionStuff.Length;i++)
+		snakeselectionStuff[i].SetActive(false);
 		
 		Mainmenu_ui.SetActive(false);
 		snake_selectionui.SetActive(false);
@@ -756,8 +756,8 @@ public class Uiscripting : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("Type") == 1)
                 {
-                    for (int array = 0; array < snakeselectionStuff.Length; array++)
-                        snakeselectionStuff[array].SetActive(true);
+                    for (int i = 0; i < snakeselectionStuff.Length; i++)
+                        snakeselectionStuff[i].SetActive(true);
 
                     Mainmenu_ui.SetActive(false);
 
@@ -774,8 +774,8 @@ public class Uiscripting : MonoBehaviour
             }
             else if (PlayerPrefs.GetInt("Mode") == 2 || PlayerPrefs.GetInt("Mode") == 3)
             {
-                for (int array = 0; array < snakeselectionStuff.Length; array++)
-                    snakeselectionStuff[array].SetActive(true);
+                for (int i = 0; i < snakeselectionStuff.Length; i++)
+                    snakeselectionStuff[i].SetActive(true);
 
                 Mainmenu_ui.SetActive(false);
 
